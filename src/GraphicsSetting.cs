@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class GraphicsSetting : MonoBehaviour
+{
+    public void ChangeQuality(int x)
+    {
+    }
+}
