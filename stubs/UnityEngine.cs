@@ -348,7 +348,7 @@ namespace UnityEngine
 
     public static class PlayerPrefs
     {
-        internal static readonly SortedDictionary<string, object> values = new SortedDictionary<string, object>();
+        internal static readonly SortedDictionary<string, object> values = new SortedDictionary<string, object>(StringComparer.Ordinal);
         public static int GetInt(string key, int defaultValue = 0) => values.GetValueOrDefault(key) is int i ? i : defaultValue;
         public static void SetInt(string key, int value) => values[key] = value;
         public static string GetString(string key, string defaultValue = "") => values.GetValueOrDefault(key) as string ?? defaultValue;
