@@ -60,24 +60,46 @@ public class AdsController : MonoBehaviour {
 		// to the shared RewardBasedVideoAd.
 		MobileAds.Initialize(Ad_Ids.Instance.AppId);
 		InitializeAdMobRewardedVideo ();
+		RequestInterstitial ();
 	}
 		
 	public void RequestBanner()
 	{
-
+		if (!PlayerPrefs.HasKey ("DoNotShowAds"))
+		{
+			this.bannerView = new BannerView (Ad_Ids.Instance.AdmobBannerId, AdSize.Banner, AdPosition.Top);
+			this.bannerView.LoadAd (new AdRequest.Builder ().Build ());
+		}
 	}
 
 	public void RequestBannerLeft()
 	{
-		
+		if (!PlayerPrefs.HasKey ("DoNotShowAds"))
+		{
+			this.bannerViewLeft = new BannerView (Ad_Ids.Instance.AdmobBannerId, AdSize.Banner, AdPosition.TopLeft);
+			this.bannerViewLeft.LoadAd (new AdRequest.Builder ().Build ());
+		}
 	}
 
 	public void HideAdMobBanner()
 	{
+		if (this.bannerView != null)
+		{
+			this.bannerView.Hide ();
+		}
 	}
 
 	public void ShowAdMobBanner()
 	{
+		// A banner shows once loaded, so a first call only requests one.
+		if (this.bannerView == null)
+		{
+			RequestBanner ();
+		}
+		else
+		{
+			this.bannerView.Show ();
+		}
 	}
 
 	public void RequestInterstitial()
@@ -223,6 +245,7 @@ public class AdsController : MonoBehaviour {
 		print(
 			"HandleRewardBasedVideoRewarded event received for "
 			+ amount.ToString() + " " + type);
+		MainMenu.instance.UnityVideoReward ();
 	}
 
 	public void HandleRewardBasedVideoLeftApplication(object sender, EventArgs args)
@@ -282,6 +305,7 @@ public class AdsController : MonoBehaviour {
 		switch (result)
 		{
 			case ShowResult.Finished:
+				MainMenu.instance.UnityVideoReward ();
 				break;
 			case ShowResult.Skipped:
 				break;
@@ -299,7 +323,8 @@ public class AdsController : MonoBehaviour {
 		HeyzapAds.Start(Ad_Ids.Instance.heyzappid, HeyzapAds.FLAG_NO_OPTIONS);
 		HZIncentivizedAd.AdDisplayListener listener = delegate (string adState, string adTag) {
 			if ( adState.Equals("incentivized_result_complete") ) {
-				// The user has watched the entire video and should be given a reward.
+				// The user has watched the entire video and is given a reward.
+				MainMenu.instance.UnityVideoReward ();
 
 			}
 			if ( adState.Equals("incentivized_result_incomplete") ) {
@@ -315,7 +340,10 @@ public class AdsController : MonoBehaviour {
 
 	public void HeyZapBanner()
 	{
-
+		if (!PlayerPrefs.HasKey ("DoNotShowAds"))
+		{
+			HZBannerAd.ShowWithOptions (new HZBannerShowOptions ());
+		}
 	}
 
 	public void ShowHeyZapInterstial()

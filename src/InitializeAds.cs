@@ -9,6 +9,7 @@ public class InitializeAds : MonoBehaviour {
 		Time.timeScale = 1f;
 		AdsController.Instance.InitializeAdMob ();
 		AdsController.Instance.InitializeUnityAds ();
+		AdsController.Instance.InitializeHeyZap ();
 
 		if (Ad_Ids.Instance.ShowDebugs)
 		{
