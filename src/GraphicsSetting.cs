@@ -4,5 +4,6 @@ public class GraphicsSetting : MonoBehaviour
 {
     public void ChangeQuality(int x)
     {
+        QualitySettings.SetQualityLevel(x);
     }
 }

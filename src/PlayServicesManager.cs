@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.SocialPlatforms;
+using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 using GooglePlayGames;
 using GooglePlayGames.BasicApi;
@@ -68,7 +69,7 @@ public class PlayServicesManager : MonoBehaviour {
 	}
 
 	public void FetchUserMeta () {
-		
+		UserInfo.GetComponentInChildren<Text> ().text = Social.localUser.userName;
 	}
 
 	public void SignOut () {

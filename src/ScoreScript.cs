@@ -19,5 +19,10 @@ public class ScoreScript : MonoBehaviour
         //For Score Text
         text.text = score + " $";
         PlayerPrefs.SetInt("CurrentScore", score);
+        //Best Game Score For The Career Leaderboard
+        if (score > PlayerPrefs.GetInt("CareerHighestInGame"))
+        {
+            PlayerPrefs.SetInt("CareerHighestInGame", score);
+        }
     }
 }
