@@ -23,7 +23,7 @@ namespace GoogleMobileAds.Api
         public static readonly AdSize Banner = new AdSize();
     }
 
-    public enum AdPosition { Top, Bottom, TopLeft, TopRight, BottomLeft, BottomRight, Center }
+    public enum AdPosition { Top, TopLeft }
 
     public class AdFailedToLoadEventArgs : EventArgs
     {

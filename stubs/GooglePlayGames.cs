@@ -10,7 +10,7 @@ using UnityEngine.SocialPlatforms;
 
 namespace GooglePlayGames.BasicApi
 {
-    public enum Gravity { TOP, BOTTOM, LEFT, RIGHT, CENTER_HORIZONTAL }
+    public enum Gravity { TOP }
 
     public class PlayGamesClientConfiguration
     {
@@ -23,7 +23,7 @@ namespace GooglePlayGames.BasicApi
 
 namespace GooglePlayGames
 {
-    public class PlayGamesLocalUser : ILocalUser
+    class PlayGamesLocalUser : ILocalUser
     {
         public bool authenticated { get; internal set; }
         public string userName => authenticated ? Environment.UserName : "";
