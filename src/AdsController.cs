@@ -131,9 +131,6 @@ public class AdsController : MonoBehaviour {
 		if (!PlayerPrefs.HasKey ("DoNotShowAds") && this.interstitial != null && this.interstitial.IsLoaded ())
 		{
 			this.interstitial.Show ();
-			// A new interstitial starts loading right after showing, so the next call can have one
-			// ready.
-			RequestInterstitial ();
 		}
 	}
 		
@@ -156,6 +153,9 @@ public class AdsController : MonoBehaviour {
 	public void HandleInterstitialClosed(object sender, EventArgs args)
 	{
 		print("HandleInterstitialClosed event received");
+		// A new interstitial starts loading once the shown one is closed, so the next call can have
+		// one ready.
+		RequestInterstitial ();
 	}
 
 	public void HandleInterstitialLeftApplication(object sender, EventArgs args)

@@ -1,5 +1,6 @@
 // Stand-in for the AdMob plug-in (GoogleMobileAds.Api): no network. A load makes the ad loaded and
-// raises OnAdLoaded; a banner shows once loaded; Show raises the events that apply and prints.
+// raises OnAdLoaded; a banner shows once loaded; Show raises the events that apply and prints. A shown
+// interstitial stays on screen until the next frame, when the viewer closes it.
 using System;
 using UnityEngine;
 
@@ -62,7 +63,7 @@ namespace GoogleMobileAds.Api
     public class InterstitialAd
     {
         readonly string adUnitId;
-        bool loaded;
+        bool loaded, showing;
         public event EventHandler<EventArgs> OnAdLoaded, OnAdOpening, OnAdClosed, OnAdLeavingApplication;
         public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
 
@@ -81,12 +82,23 @@ namespace GoogleMobileAds.Api
         {
             if (!loaded) return;
             loaded = false;
+            showing = true;
             Debug.Log("AdMob: interstitial " + adUnitId + " shown");
             OnAdOpening?.Invoke(this, EventArgs.Empty);
-            OnAdClosed?.Invoke(this, EventArgs.Empty);
+            Engine.nextFrame.Add(() =>
+            {
+                if (!showing) return;
+                showing = false;
+                Debug.Log("AdMob: interstitial " + adUnitId + " closed");
+                OnAdClosed?.Invoke(this, EventArgs.Empty);
+            });
         }
 
-        public void Destroy() => loaded = false;
+        public void Destroy()
+        {
+            if (showing) Debug.Log("AdMob: interstitial " + adUnitId + " torn down while shown");
+            loaded = showing = false;
+        }
     }
 
     public class RewardBasedVideoAd

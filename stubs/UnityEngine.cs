@@ -208,6 +208,7 @@ namespace UnityEngine
         internal static readonly List<(MonoBehaviour owner, string method, float at)> invokes = new List<(MonoBehaviour, string, float)>();
         internal static readonly List<Routine> routines = new List<Routine>();
         internal static int? sceneToLoad;
+        internal static readonly List<Action> nextFrame = new List<Action>();
         static int frame, loading;
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 
@@ -217,6 +218,11 @@ namespace UnityEngine
             frame++;
             Time.deltaTime = 0.02f * Time.timeScale;
             Time.time += Time.deltaTime;
+            foreach (var a in nextFrame.ToList())
+            {
+                nextFrame.Remove(a);
+                a();
+            }
             foreach (var b in Running().Where(b => !b.started).ToList())
             {
                 b.started = true;

@@ -33,7 +33,7 @@ public class Ads
         var output = Game.Play("click Next WeaponSelection.Next");
         Assert.Contains(Interstitial + " loaded", output[0]);
         Assert.Contains("scene 1 loaded\n" + Interstitial + " shown\n", output[1]);
-        Assert.Contains(Interstitial + " loaded", output[1]);
+        Assert.Contains(Interstitial + " closed\nHandleInterstitialClosed event received\n" + Interstitial + " loaded", output[1]);
     }
 
     [Fact]
