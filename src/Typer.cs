@@ -37,12 +37,13 @@ public class Typer : MonoBehaviour
         }
         TypingText.text += leveltext[CurrentLevel].ToCharArray()[index].ToString();
         index++;
-        Invoke("Writer", typingspeed * Time.deltaTime);
+        Invoke("Writer", typingspeed);
         se.PlayOneShot(ac);
     }
     public void clear()
     {
         TypingText.text = string.Empty;
+        index = 0;
     }
     public void SetLevel()
     {

@@ -62,15 +62,16 @@ public class Jobs
     [Fact]
     public void BriefingTypesItsTextThenLoadsTheGame()
     {
-        var output = Game.Play("click Next WeaponSelection.Next", "call Typer.SetLevel", "call Typer.Wait", "wait 0.2", "show", "call Typer.clear",
-            "show", "set Typer.leveltext[0] \"\"", "call Typer.StartWriting", "wait 16.4", "wait 0.5");
+        var output = Game.Play("click Next WeaponSelection.Next", "call Typer.SetLevel", "call Typer.Wait", "wait 3", "show", "call Typer.clear",
+            "show", "call Typer.Wait", "wait 3", "show", "set Typer.leveltext[0] \"\"", "call Typer.StartWriting", "wait 10.4", "wait 0.5");
         Assert.Contains("Calling :- ShowAdMobInterstial", output[1]);
         Assert.Contains("sound: Typer plays Typing", output[4]);
         Assert.Contains("BriefingText \"Go in.\"", output[5]);
         Assert.Contains("BriefingText \"\"", output[7]);
-        Assert.Contains("Enter Some Text to type", output[9]);
-        Assert.DoesNotContain("scene 2", output[10]);
-        Assert.Contains("scene 2 loaded", output[11]);
+        Assert.Contains("BriefingText \"Go in.\"", output[10]);
+        Assert.Contains("Enter Some Text to type", output[12]);
+        Assert.DoesNotContain("scene 2", output[13]);
+        Assert.Contains("scene 2 loaded", output[14]);
     }
 
     [Fact]
