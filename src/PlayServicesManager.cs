@@ -117,7 +117,8 @@ public class PlayServicesManager : MonoBehaviour {
 			if (CurrentHighest > CurrentHighestInBoard) {
 				if (Social.localUser.authenticated) {
 					Social.ReportScore (CurrentHighest,"YOUR_LEADERBOARD_ID" , (bool success) => {
-						PlayerPrefs.SetInt("HighestInCareerBoard",CurrentHighest);
+						if (success)
+							PlayerPrefs.SetInt("HighestInCareerBoard",CurrentHighest);
 					});
 				}
 			}
