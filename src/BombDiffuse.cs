@@ -9,7 +9,7 @@ public class BombDiffuse : MonoBehaviour
     Animation animation;
 
     //For Counting Bomb Diffuse
-    int x;
+    int progress;
 
     //For Active
     bool isDone;
@@ -18,7 +18,7 @@ public class BombDiffuse : MonoBehaviour
     {
         animation = GetComponent<Animation>();
         statusBar.gameObject.SetActive(false);
-        x = 2;
+        progress = 2;
         isDone = false;
     }
 
@@ -42,10 +42,10 @@ public class BombDiffuse : MonoBehaviour
         if (col.gameObject.tag == "Player" && isDone == false)
         {
             //Increasing value of Status Bar
-            x = x + 1;
-            statusBar.value = x;
+            progress = progress + 1;
+            statusBar.value = progress;
             //Condition for Active Animation
-            if (x == 300)
+            if (progress == 300)
             {
                 animation.Play();
                 Invoke("gamewinpanel", 1f);
@@ -67,7 +67,7 @@ public class BombDiffuse : MonoBehaviour
         {
             statusBar.gameObject.SetActive(false);
             statusBar.value = 0;
-            x = 0;
+            progress = 0;
         }
 
     }

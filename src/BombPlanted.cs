@@ -9,7 +9,7 @@ public class BombPlanted : MonoBehaviour
     //For Timeline Play
     public GameObject timeline;
     //For Count Bomb Diffusing
-    int x;
+    int progress;
     //For IsDone
     bool isDone;
 
@@ -18,7 +18,7 @@ public class BombPlanted : MonoBehaviour
     void Start()
     {
         slider.gameObject.SetActive(false);
-        x = 2;
+        progress = 2;
         isDone = false;
     }
 
@@ -39,9 +39,9 @@ public class BombPlanted : MonoBehaviour
     {
         if (col.gameObject.tag == "Player" && isDone == false)
         {
-            x = x + 1;
-            slider.value = x;
-            if (x == 300)
+            progress = progress + 1;
+            slider.value = progress;
+            if (progress == 300)
             {
                 isDone = true;
                 DiffuseTimeline();
@@ -56,7 +56,7 @@ public class BombPlanted : MonoBehaviour
         {
             slider.gameObject.SetActive(false);
             slider.value = 0;
-            x = 0;
+            progress = 0;
         }
     }
 

@@ -5,21 +5,21 @@ public class DoorOpenScript : MonoBehaviour
 	//Script For Open Door
 
     //For Animation
-    Animation animator;
+    Animation anim;
     //For Show Open Door Text
     public GameObject OpenDoorText;
     //For Door SFX Sound
     AudioSource audio;
     //For Door IDLE
-    bool isOpened1;
+    bool isOpened;
 	
     
     // Use this for initialization
     void Start()
     {
-        isOpened1 = false;
+        isOpened = false;
         OpenDoorText.SetActive(false);
-        animator = GetComponent<Animation>();
+        anim = GetComponent<Animation>();
         audio = GetComponent<AudioSource>();
     }
 
@@ -34,19 +34,19 @@ public class DoorOpenScript : MonoBehaviour
     public void OnTriggerStay(Collider col)
     {
         //Condition Play idle
-        if (col.gameObject.tag == "Player" && isOpened1 == false)
+        if (col.gameObject.tag == "Player" && isOpened == false)
         {
             OpenDoorText.SetActive(true);            
-            animator.Play();            
-            isOpened1 = true;
+            anim.Play();            
+            isOpened = true;
         }               
     }
 
     public void PlayAnimation()
     {
 
-        animator.Play();
-        isOpened1 = true;
+        anim.Play();
+        isOpened = true;
         print("Animation Play");
     }
 

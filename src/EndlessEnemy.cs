@@ -6,11 +6,11 @@ using UnityEngine.UI;
 public class EndlessEnemy : MonoBehaviour
 {
     //For Spawning Enemy
-    int x;
+    int killsSinceHeal;
     //For TotalScore
-    int y;
+    int totalKills;
     //Count for SpawnPoint and HealColltection
-    int z;
+    int spawnOrHeal;
     //For SpawnPoint
     public GameObject SpawnerPoint;
     //For Fps Player
@@ -22,7 +22,7 @@ public class EndlessEnemy : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-            countText.text = y.ToString();
+            countText.text = totalKills.ToString();
      }
 
     // Update is called once per frame
@@ -33,22 +33,22 @@ public class EndlessEnemy : MonoBehaviour
     public void UnlimitedEnemy()
     {
         //Count Enemy and Assign Amounts
-            x++;
-            y++;
-             countText.text = y.ToString();
+            killsSinceHeal++;
+            totalKills++;
+             countText.text = totalKills.ToString();
             //For Get Health Condition
-            if (x == 10)
+            if (killsSinceHeal == 10)
             {
-                x = 0;
+                killsSinceHeal = 0;
                 //Healing Player After Every 10 Enemy Killed
                 fpsplayer.HealPlayer(100f, false);
-                z = 1;
+                spawnOrHeal = 1;
           
                 //Call In SpawnPoint
                 StartCoroutine(SpawnpointActive());
             }
             //For Spawn Enemy
-            z = 0;
+            spawnOrHeal = 0;
             //Call In SpawnPoint
             StartCoroutine(SpawnpointActive());
        }
@@ -56,7 +56,7 @@ public class EndlessEnemy : MonoBehaviour
    IEnumerator SpawnpointActive()
     {
         //Spawn Enemy Different System
-        if (z == 0)
+        if (spawnOrHeal == 0)
         {
             yield return new WaitForSeconds(70f);
             //Active SpawnPoint
@@ -64,7 +64,7 @@ public class EndlessEnemy : MonoBehaviour
         }
 
         //Show HealTaken Text
-        if (z == 1)
+        if (spawnOrHeal == 1)
         {
             yield return new WaitForSeconds(.2f);
             IncreaseHealthtext.SetActive(true);

@@ -41,7 +41,7 @@ public class GameController : MonoBehaviour
     public GameObject HeadShotTxt;
     //For LastObjects
     public GameObject[] lastObject;
-    int x;//For EnemyV
+    int kills;//For EnemyV
     int current;//For currentLevel
     public int[] EnemyArray;
     // Use this for initialization
@@ -139,11 +139,11 @@ public class GameController : MonoBehaviour
     {
         AnalyticsEvent.LevelComplete(MainMenu.instance.SelectedLevel);
         AdsController.Instance.UnityVideo();
-        int win = PlayerPrefs.GetInt("Level-Story");
-        if(currentLevel>win)
+        int unlocked = PlayerPrefs.GetInt("Level-Story");
+        if(currentLevel>unlocked)
         {
             //For Unlocking 
-            PlayerPrefs.SetInt("Level-Story", win + 1);
+            PlayerPrefs.SetInt("Level-Story", unlocked + 1);
         }
         //Active Win Panel
         WinPanel.SetActive(true);
@@ -172,85 +172,85 @@ public class GameController : MonoBehaviour
     public void EnemyCount()
     {
         //For KillCount
-        x = x + 1;
+        kills = kills + 1;
         //For Levels Count
         current = PlayerPrefs.GetInt("level");
         //For Count Array
-        CountText.text = "" +(EnemyArray[current - 1] - x);
+        CountText.text = "" +(EnemyArray[current - 1] - kills);
         //For Active Objects For LastLevels
-        if (x == 4&&current == 1)
+        if (kills == 4&&current == 1)
         {
             //Active WinPanel After DestroyParticle
             StartCoroutine(WaitForWinPanel());
         }
-        if (x == 5 && current == 2)
+        if (kills == 5 && current == 2)
         {
             //ActiveSetpice Particles
             lastObject[0].SetActive(true); 
         }
-        if (x == 6 && current == 3)
+        if (kills == 6 && current == 3)
         {
             //Active WinPanel After DestroyParticle
             StartCoroutine(WaitForWinPanel());
         }
-            if (x == 7 && current == 4 )
+            if (kills == 7 && current == 4 )
         {
             //Active WinPanel After DestroyParticle
             StartCoroutine(WaitForWinPanel());
         }
-        if (x == 7 && current == 5)
+        if (kills == 7 && current == 5)
         {
             //ActiveSetpice Particles
             lastObject[1].SetActive(true);
         }
-        if (x == 8 && current == 6)
+        if (kills == 8 && current == 6)
         {
             //Active WinPanel After DestroyParticle
             StartCoroutine(WaitForWinPanel());
         }
-        if (x == 9 && current == 7)
+        if (kills == 9 && current == 7)
         {
             //Active WinPanel After DestroyParticle
             StartCoroutine(WaitForWinPanel());
         }
-        if (x == 7 && current == 8)
+        if (kills == 7 && current == 8)
         {
             //ActiveSetpice Particles
             lastObject[2].SetActive(true);
         }
 
-        if (x == 7 && current == 9)
+        if (kills == 7 && current == 9)
         {
             //Active WinPanel After DestroyParticle
             StartCoroutine(WaitForWinPanel());
         }
-        if (x == 9 && current ==10)
+        if (kills == 9 && current ==10)
         {
             //Active WinPanel After DestroyParticle
             StartCoroutine(WaitForWinPanel());
         }
-        if (x == 9 && current == 11)
+        if (kills == 9 && current == 11)
         {
             //ActiveSetpice Particles
             lastObject[3].SetActive(true);
         }
-        if (x == 9 && current == 12)
+        if (kills == 9 && current == 12)
         {
             //ActiveSetpice Particles
             lastObject[4].SetActive(true);
         }
-        if (x == 9 && current == 13)
+        if (kills == 9 && current == 13)
         {
             //Active WinPanel After DestroyParticle
             StartCoroutine(WaitForWinPanel());
         }
         //For Level 14 And 15
-        if (x == 7 && current == 14)
+        if (kills == 7 && current == 14)
         {
             //Active WinPanel After DestroyParticle
             StartCoroutine(WaitForWinPanel());
         }
-        if (x == 7 && current == 15)
+        if (kills == 7 && current == 15)
         {
             //Active WinPanel After DestroyParticle
             StartCoroutine(WaitForWinPanel());

@@ -2,8 +2,8 @@ using UnityEngine;
 
 public class GraphicsSetting : MonoBehaviour
 {
-    public void ChangeQuality(int x)
+    public void ChangeQuality(int level)
     {
-        QualitySettings.SetQualityLevel(x);
+        QualitySettings.SetQualityLevel(level);
     }
 }

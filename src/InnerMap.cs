@@ -22,18 +22,18 @@ public class InnerMap : MonoBehaviour
 
     public float getMapRadius()
     {
-        var v = new Vector3[4];
-        InnerMapRect.GetLocalCorners(v);
+        var corners = new Vector3[4];
+        InnerMapRect.GetLocalCorners(corners);
 
         float mapRadius;
 
-        if (Mathf.Abs(v[0].x) < Mathf.Abs(v[0].y))
+        if (Mathf.Abs(corners[0].x) < Mathf.Abs(corners[0].y))
         {
-            mapRadius = Mathf.Abs(v[0].x);
+            mapRadius = Mathf.Abs(corners[0].x);
         }
         else
         {
-            mapRadius = Mathf.Abs(v[0].y);
+            mapRadius = Mathf.Abs(corners[0].y);
         }
 
         return mapRadius;

@@ -60,11 +60,11 @@ public class MainMenu : MonoBehaviour
         highScoreTxt1.text = PlayerPrefs.GetInt("HighScore").ToString() + "$";
     }
 
-    public void Levels(int levels)
+    public void Levels(int level)
     {
         
         //For Getting Different Levels
-        PlayerPrefs.SetInt("level", levels);
+        PlayerPrefs.SetInt("level", level);
         SelectedLevel = PlayerPrefs.GetInt("level");        
     }
     //For Unlocking Levels 
