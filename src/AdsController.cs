@@ -121,8 +121,7 @@ public class AdsController : MonoBehaviour {
 			this.interstitial.OnAdClosed += this.HandleInterstitialClosed;
 			this.interstitial.OnAdLeavingApplication += this.HandleInterstitialLeftApplication;
 
-			AdRequest request = new AdRequest.Builder().Build();
-			this.interstitial.LoadAd (request);
+			this.interstitial.LoadAd (new AdRequest.Builder().Build());
 		}
 	}
 
@@ -181,9 +180,8 @@ public class AdsController : MonoBehaviour {
 	public void RequestRewardBasedVideo()
 	{
 		// Request a reward based video ad.
-		AdRequest request = new AdRequest.Builder().Build();
 		// rewardBasedVideo is set only by InitializeAdMobRewardedVideo, which must run first.
-		this.rewardBasedVideo.LoadAd(request, Ad_Ids.Instance.AdmobRewardedVideoID);
+		this.rewardBasedVideo.LoadAd(new AdRequest.Builder().Build(), Ad_Ids.Instance.AdmobRewardedVideoID);
 	}
 
 	public bool IsAdmobRewardedVideoReady()
@@ -240,11 +238,9 @@ public class AdsController : MonoBehaviour {
 
 	public void HandleRewardBasedVideoRewarded(object sender, Reward args)
 	{
-		string type = args.Type;
-		double amount = args.Amount;
 		print(
 			"HandleRewardBasedVideoRewarded event received for "
-			+ amount.ToString() + " " + type);
+			+ args.Amount.ToString() + " " + args.Type);
 		MainMenu.instance.UnityVideoReward ();
 	}
 

@@ -36,8 +36,7 @@ public class PlayServicesManager : MonoBehaviour {
 		// Play Games must be initialized and activated before DataShowHide or
 		// PostToCareerLeaderboard read Social.Active. Otherwise they query Unity's default
 		// platform.
-		PlayGamesClientConfiguration config = new PlayGamesClientConfiguration.Builder().Build();
-		PlayGamesPlatform.InitializeInstance(config);
+		PlayGamesPlatform.InitializeInstance(new PlayGamesClientConfiguration.Builder().Build());
 		PlayGamesPlatform.Activate();
 		DataShowHide ();
 		PostToCareerLeaderboard ();
