@@ -1,6 +1,6 @@
 using Xunit;
 
-/// <summary>The ads jobs, from the menu's ad buttons and the briefing.</summary>
+/// <summary>The ads, from the menu's ad buttons and the briefing.</summary>
 public class Ads
 {
     const string Banner = "AdMob: banner ca-app-pub-3940256099942544/6300978111";

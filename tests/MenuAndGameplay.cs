@@ -1,8 +1,8 @@
 using System.Linq;
 using Xunit;
 
-/// <summary>One test a job of the plan, played through the example's scenes.</summary>
-public class Jobs
+/// <summary>The main menu, the weapon shop, the briefing and the gameplay, played through the example's scenes.</summary>
+public class MenuAndGameplay
 {
     static readonly string[] Kill = ["call GameController.EnemyCount"];
 
